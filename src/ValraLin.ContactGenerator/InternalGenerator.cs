@@ -142,7 +142,7 @@ namespace ValraLin.ContactGenerator
                     return "België";
 
                 case Language.UnitedStates:
-                    return "United Stated of America";
+                    return "United States of America";
             }
 
             return "Niemandsland";
@@ -359,7 +359,7 @@ namespace ValraLin.ContactGenerator
 
         internal static string CreditCardCreate(string prefix, int length = 16)
         {
-            string result = prefix + Generator.Numbers(length - prefix.Length);
+            string result = prefix + Generator.Numbers(length - 1 - prefix.Length);
 
             IEnumerable<int> digits = result.ToCharArray().Reverse().Select(c => Convert.ToInt32(c.ToString()));
             int sum = 0;
