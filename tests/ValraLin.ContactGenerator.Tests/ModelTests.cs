@@ -86,6 +86,8 @@ namespace ValraLin.ContactGenerator.Tests
             Assert.True(General.ValidateIban(iban));
             var changed = iban.Substring(0, 17) + (char)('0' + (iban[17] - '0' + 1) % 10);
             Assert.False(General.ValidateIban(changed));
+            Assert.False(General.ValidateIban(iban.Substring(0, 4) + "-" + iban.Substring(4)));
+            Assert.False(General.ValidateIban("NL9"));
         }
 
         [Fact]

@@ -362,9 +362,11 @@ namespace ValraLin.ContactGenerator.Internal
             if (string.IsNullOrEmpty(iban))
                 return false;
             iban = iban.ToUpper();
-            if (!Regex.IsMatch(iban, "^[A-Z0-9]"))
+            if (!Regex.IsMatch(iban, "^[A-Z0-9 ]+$"))
                 return false;
             iban = iban.Replace(" ", string.Empty);
+            if (iban.Length < 4)
+                return false;
             string rearranged = iban.Substring(4, iban.Length - 4) + iban.Substring(0, 4);
             int offset = 55;
             var sb = new StringBuilder();
