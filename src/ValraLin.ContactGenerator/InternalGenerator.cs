@@ -375,7 +375,7 @@ namespace ValraLin.ContactGenerator
                 if (i != length - 2)
                     sum += digitsArray[i + 1];
             }
-            int controlnr = Convert.ToInt32(((decimal)Math.Floor(sum / 10M) + 1) * 10 - sum) % 10;
+            int controlnr = Convert.ToInt32((Math.Floor(sum / 10M) + 1) * 10 - sum) % 10;
             result += controlnr;
             return ValraLin.ContactGenerator.Internal.General.FormattedString("#### #### #### ####", result, '#');
         }

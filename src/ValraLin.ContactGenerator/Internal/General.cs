@@ -347,7 +347,7 @@ namespace ValraLin.ContactGenerator.Internal
             string l = value.ToUpper();
             for (int i = 0; i < l.Length; i++)
             {
-                int n = (int)l[i] - 55;
+                int n = l[i] - 55;
                 result.Append(n.ToString());
             }
             return result.ToString();
