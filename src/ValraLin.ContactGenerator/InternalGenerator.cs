@@ -71,8 +71,7 @@ namespace ValraLin.ContactGenerator
         {
             if (firstname.Length <= 0)
                 return RandomText(LETTERS, 1, false);
-            var result = firstname.Substring(0, 1).ToUpper();
-            return result;
+            return firstname.Substring(0, 1).ToUpper();
         }
 
         /// <summary>
@@ -276,7 +275,7 @@ namespace ValraLin.ContactGenerator
                     }
                 case Language.Belgium:
                     {
-                        string account = $"{Generator.Numbers(11, true)}";
+                        string account = Generator.Numbers(11, true);
                         return $"BE{bankcode}{account}";
                     }
                 case Language.UnitedStates:

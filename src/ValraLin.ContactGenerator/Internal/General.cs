@@ -115,13 +115,12 @@ namespace ValraLin.ContactGenerator.Internal
                 throw new ArgumentException("Object cannot be null");
             if (length < 0)
                 throw new ArgumentException("Length cannot be zero");
-            string d = obj;
             if (length == 0)
                 return "";
-            int i = d.Length;
+            int i = obj.Length;
             if (length >= i)
-                return d;
-            return d.Substring(i - length, length);
+                return obj;
+            return obj.Substring(i - length, length);
         }
 
         /// <summary>
@@ -192,16 +191,12 @@ namespace ValraLin.ContactGenerator.Internal
 
         internal static string JsonEncode(string json)
         {
-            string src = @"""";
-            string dst = @"\""";
-            return json.Replace(src, dst);
+            return json.Replace(@"""", @"\""");
         }
 
         internal static string SqlEncode(string sql)
         {
-            string src = @"'";
-            string dst = @"''";
-            return sql.Replace(src, dst);
+            return sql.Replace(@"'", @"''");
         }
 
         internal static string Embraced(string expression)
